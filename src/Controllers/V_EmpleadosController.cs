@@ -1,0 +1,35 @@
+using System;
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
+using System.Linq;
+using System.Net.Http;
+using System.Web.Http;
+using System.Web.Http.Description;
+using Tarjetas.Models;
+
+namespace Tarjetas.Controllers
+{
+    public class V_EmpleadosController : ApiController
+    {
+        private OBROLIXEntities1 db = new OBROLIXEntities1();
+
+        public IQueryable<V_Users> GetV_Users()
+        {
+            return db.V_Users;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private bool V_UsersExists(string id)
+        {
+            return db.V_Users.Count(e => e.DPI == id) > 0;
+        }
+    }
+}

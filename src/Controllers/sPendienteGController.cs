@@ -1,0 +1,34 @@
+using System;
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
+using System.Linq;
+using System.Net.Http;
+using System.Web.Http;
+using Tarjetas.Models;
+
+namespace Tarjetas.Controllers
+{
+    public class sPendienteGController : ApiController
+    {
+        private OBROLIXEntities1 db = new OBROLIXEntities1();
+
+        public IQueryable<V_SOLICITUDES_GERENTE> GetV_Users()
+        {
+            return db.V_SOLICITUDES_GERENTE;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                db.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private bool V_UsersExists(string id)
+        {
+            return db.V_SOLICITUDES_GERENTE.Count(e => e.DPI == id) > 0;
+        }
+    }
+}

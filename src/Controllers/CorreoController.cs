@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Linq;
@@ -22,7 +23,7 @@ namespace Tarjetas.Controllers {
                 MailMessage mail = new MailMessage(fromAddress.Address, reg.CorreoR, "Solicitud", reg.Mensaje);
                 mail.IsBodyHtml = true;
 
-                SmtpClient smtpC = new SmtpClient("smtp.gmail.com");
+                SmtpClient smtpC = new SmtpClient(ConfigurationManager.AppSettings["SmtpHost"]);
                 smtpC.EnableSsl = true;
                 smtpC.UseDefaultCredentials = false;
                 smtpC.Port = 587;

@@ -1,0 +1,20 @@
+namespace Tarjetas.Areas.HelpPage
+{
+    /// <summary>
+    /// A sample shown as plain text.
+    /// </summary>
+    public class TextSample
+    {
+        public TextSample(string text)
+        {
+            Text = text;
+        }
+
+        public string Text { get; private set; }
+
+        public override string ToString()
+        {
+            return Text;
+        }
+    }
+}

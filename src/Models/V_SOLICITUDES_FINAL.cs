@@ -1,15 +1,7 @@
 namespace Tarjetas.Models {
-    using System;
-    
-    public partial class V_SOLICITUDES_FINAL
+    // An approved or rejected request: the row of V_SOLICITUDES_RRHH with its end.
+    public partial class V_SOLICITUDES_FINAL : V_SOLICITUDES_RRHH
     {
-        public int Id_Solicitud { get; set; }
-        public string Nombre { get; set; }
-        public string DPI { get; set; }
-        public Nullable<System.DateTime> Fecha_Solicitud { get; set; }
-        public Nullable<System.DateTime> FechaI_Permiso { get; set; }
-        public Nullable<System.DateTime> FechaF_Permiso { get; set; }
-        public string Descripcion { get; set; }
         public int Estado { get; set; }
         public string Observaciones { get; set; }
     }

@@ -1,14 +1,6 @@
 namespace Tarjetas.Models {
-    using System;
-    
-    public partial class V_SOLICITUDES_GERENTE
+    // A request pending at the manager: the same row as V_SOLICITUDES_RRHH.
+    public partial class V_SOLICITUDES_GERENTE : V_SOLICITUDES_RRHH
     {
-        public int Id_Solicitud { get; set; }
-        public string Nombre { get; set; }
-        public string DPI { get; set; }
-        public Nullable<System.DateTime> Fecha_Solicitud { get; set; }
-        public Nullable<System.DateTime> FechaI_Permiso { get; set; }
-        public Nullable<System.DateTime> FechaF_Permiso { get; set; }
-        public string Descripcion { get; set; }
     }
 }

@@ -21,7 +21,7 @@ PGPASSWORD=tarjetas psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U tarjetas -d obrol
 # The SMTP stand-in, and Mono's trust in its certificate
 pkill -f stubs/smtp.py || true
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
-/usr/bin/python3 stubs/smtp.py "$root/stubs/maildir" >/dev/null 2>&1 &
+/usr/bin/python3 stubs/smtp.py >/dev/null 2>&1 &
 until (echo > /dev/tcp/127.0.0.1/587) 2>/dev/null; do sleep 0.5; done
 # cert-sync loses a new certificate whose subject an older one has: drop that one first
 rm -f ~/.config/.mono/new-certs/Trust/"$(openssl x509 -noout -subject_hash -in stubs/localhost.crt)".0

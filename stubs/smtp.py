@@ -3,12 +3,11 @@
 
 Listens on 127.0.0.1:587 with STARTTLS (a self-signed certificate for localhost, made on the first
 start), accepts any login in place of the provider's sign-in, and writes each message into the
-Maildir folder named by its argument. Runs with Debian's python3-aiosmtpd; ./run.sh starts it.
+Maildir stubs/maildir. Runs with Debian's python3-aiosmtpd; ./run.sh starts it.
 """
 import os
 import ssl
 import subprocess
-import sys
 import time
 
 from aiosmtpd.controller import Controller
@@ -26,7 +25,7 @@ tls.minimum_version = ssl.TLSVersion.TLSv1
 tls.set_ciphers("DEFAULT:@SECLEVEL=0")  # Mono's TLS cannot finish a handshake under OpenSSL 3's defaults
 tls.load_cert_chain(cert, key)
 
-Controller(Mailbox(sys.argv[1] if len(sys.argv) > 1 else os.path.join(here, "maildir")),
+Controller(Mailbox(os.path.join(here, "maildir")),
            hostname="127.0.0.1", port=587, tls_context=tls, require_starttls=True,
            authenticator=lambda *login: AuthResult(success=True)).start()
 while True:

@@ -60,6 +60,9 @@ BEGIN
     RETURN bitacora(u, 'login', CASE WHEN u IS NULL THEN 0 ELSE 1 END);
 END $$ LANGUAGE plpgsql;
 
+CREATE FUNCTION sp_correo(pcorreo text) RETURNS integer AS $$
+    SELECT count(*)::integer FROM usuario WHERE correo = pcorreo $$ LANGUAGE sql;
+
 CREATE FUNCTION sp_pass(pdpi text, newp text, oldp text) RETURNS integer AS $$
 DECLARE n integer;
 BEGIN

@@ -19,7 +19,7 @@ namespace Tarjetas.Controllers {
                 int i = db.SP_AP_RRHH(reg.DPIJ, reg.DPIC);
                 return Ok(i);
             } catch (Exception e) {
-                return Ok(e);
+                return InternalServerError(e);
             }
         }
 

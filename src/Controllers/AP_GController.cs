@@ -23,7 +23,7 @@ namespace Tarjetas.Controllers {
             }
             catch (Exception e)
             {
-                return Ok(e);
+                return InternalServerError(e);
             }
         }
 

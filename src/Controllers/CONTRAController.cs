@@ -19,7 +19,7 @@ namespace Tarjetas.Controllers {
                 int i = db.SP_PASS(reg.DPI, reg.newP, reg.oldP);
                 return Ok(i);
             } catch (Exception e) {
-                return Ok(e);
+                return InternalServerError(e);
             }
         }
 

@@ -12,28 +12,31 @@ using Tarjetas.Models;
 
 namespace Tarjetas.Controllers {
     public class CorreoController : ApiController {
+        private OBROLIXEntities1 db = new OBROLIXEntities1();
 
         [HttpPost]
         [ResponseType(typeof(IQueryable<Mail>))]
         public IHttpActionResult PostNuevoCliente([FromBody] Mail reg) {
             try {
+                if (db.SP_CORREO(reg.CorreoR) == 0) {
+                    return BadRequest();
+                }
                 var fromAddress = new MailAddress("solicitudes@correo.example", "RRHH");
                 var password = "<SMTP_PASSWORD>";
 
-                MailMessage mail = new MailMessage(fromAddress.Address, reg.CorreoR, "Solicitud", reg.Mensaje);
+                using MailMessage mail = new MailMessage(fromAddress.Address, reg.CorreoR, "Solicitud", reg.Mensaje);
                 mail.IsBodyHtml = true;
 
-                SmtpClient smtpC = new SmtpClient(ConfigurationManager.AppSettings["SmtpHost"]);
+                using SmtpClient smtpC = new SmtpClient(ConfigurationManager.AppSettings["SmtpHost"]);
                 smtpC.EnableSsl = true;
                 smtpC.UseDefaultCredentials = false;
                 smtpC.Port = 587;
                 smtpC.Credentials = new System.Net.NetworkCredential(fromAddress.Address, password);
 
                 smtpC.Send(mail);
-                smtpC.Dispose();
                 return Ok();
             } catch (Exception e) {
-                return Ok((e));
+                return InternalServerError(e);
             }
         }
 

@@ -19,7 +19,7 @@ namespace Tarjetas.Controllers {
                 int i = db.SP_LOGIN(reg.email, reg.password);
                 return Ok(i);
             } catch (Exception e) {
-                return Ok(e);
+                return InternalServerError(e);
             }
         }
 

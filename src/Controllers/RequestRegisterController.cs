@@ -19,7 +19,7 @@ namespace Tarjetas.Controllers {
                 int i = db.SP_SOLICITUD(reg.Fecha_Inicial, reg.Fecha_Final, reg.DPI, reg.Id_Permiso,reg.Observaciones);
                 return Ok(i);
             } catch (Exception e) {
-                return Ok(e);
+                return InternalServerError(e);
             }
         }
 

@@ -19,7 +19,7 @@ namespace Tarjetas.Controllers {
                 int i = db.SP_INGRESO_USUARIO(reg.DPI, reg.Nombres, reg.Apellidos, reg.ApellidoC, reg.Fecha, reg.Id_Jefe, reg.Correo, reg.Rol, reg.Departamento, reg.DPIJ);
                 return Ok(i);
             } catch (Exception e) {
-                return Ok(e);
+                return InternalServerError(e);
             }
         }
 

@@ -25,6 +25,11 @@ namespace Tarjetas.Models {
             return Funcion("sp_login", email, password);
         }
 
+        public virtual int SP_CORREO(string Correo)
+        {
+            return Funcion("sp_correo", Correo);
+        }
+
         public virtual int SP_INGRESO_USUARIO(string DPI, string Nombres, string Apellidos, string ApellidoC, Nullable<DateTime> Fecha, string Id_Jefe, string Correo, Nullable<int> Rol, string Departamento, string DPIJ)
         {
             return Funcion("sp_ingreso_usuario", DPI, Nombres, Apellidos, ApellidoC, Fecha, Id_Jefe, Correo, Rol, Departamento, DPIJ);
@@ -89,7 +94,7 @@ namespace Tarjetas.Models {
         {
             var filas = new List<T>();
             using (var cmd = new NpgsqlCommand("SELECT * FROM " + typeof(T).Name.ToLower(), Abierta()))
-            using (var lector = cmd.ExecuteReader())
+            using (var lector = cmd.ExecuteReader(System.Data.CommandBehavior.CloseConnection))
             {
                 while (lector.Read())
                 {
@@ -118,7 +123,14 @@ namespace Tarjetas.Models {
                     cmd.Parameters.AddWithValue("p" + i, valores[i] ?? DBNull.Value);
                 }
                 cmd.CommandText = "SELECT " + nombre + "(" + string.Join(", ", cmd.Parameters.Select(p => "@" + p.ParameterName)) + ")";
-                return Convert.ToInt32(cmd.ExecuteScalar());
+                try
+                {
+                    return Convert.ToInt32(cmd.ExecuteScalar());
+                }
+                finally
+                {
+                    conexion.Close();
+                }
             }
         }
     }

@@ -14,17 +14,20 @@ namespace Tarjetas.Tests
         [Fact]
         public void EnviaElAviso()
         {
+            DatosTests.Registrar("E200");
             var correo = new CorreoController();
-            Assert.IsType<OkResult>(correo.PostNuevoCliente(new Mail { CorreoR = "empleado@correo.example", Mensaje = "<b>Solicitud aprobada</b>" }));
+            Assert.IsType<OkResult>(correo.PostNuevoCliente(new Mail { CorreoR = "E200@correo.example", Mensaje = "<b>Solicitud aprobada</b>" }));
             var nuevos = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/maildir/new");
             Assert.Contains(Directory.GetFiles(nuevos).Select(File.ReadAllText),
-                m => m.Contains("To: empleado@correo.example") && m.Contains("Subject: Solicitud") && m.Contains("<b>Solicitud aprobada</b>"));
+                m => m.Contains("To: E200@correo.example") && m.Contains("Subject: Solicitud") && m.Contains("<b>Solicitud aprobada</b>"));
         }
 
         [Fact]
-        public void SinDestinatarioDaElError()
+        public void SoloAUsuariosYElFalloDaElError()
         {
-            Assert.IsType<OkNegotiatedContentResult<Exception>>(new CorreoController().PostNuevoCliente(new Mail { CorreoR = "", Mensaje = "x" }));
+            Assert.IsType<BadRequestResult>(new CorreoController().PostNuevoCliente(new Mail { CorreoR = "otro@fuera.example", Mensaje = "x" }));
+            DatosTests.Registrar("E201@");
+            Assert.IsType<ExceptionResult>(new CorreoController().PostNuevoCliente(new Mail { CorreoR = "E201@@correo.example", Mensaje = "x" }));
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Tarjetas.Tests
             return Assert.IsType<OkNegotiatedContentResult<int>>(resultado).Content;
         }
 
-        private static IHttpActionResult Registrar(string dpi, int rol = 1, string jefe = null)
+        internal static IHttpActionResult Registrar(string dpi, int rol = 1, string jefe = null)
         {
             return new URegisterController().PostNewUser(new User { DPI = dpi, Nombres = "Ana", Apellidos = dpi, Id_Jefe = jefe, Correo = dpi + "@correo.example", Rol = rol, DPIJ = "RRHH1" });
         }
@@ -43,17 +43,21 @@ namespace Tarjetas.Tests
         }
 
         [Fact]
-        public void RegistrarDosVecesDaElError()
+        public void RegistrarDosVecesOSolicitarSinEmpleadoDaElError()
         {
             Registrar("E101");
-            Assert.IsType<OkNegotiatedContentResult<Exception>>(Registrar("E101"));
+            Assert.IsType<ExceptionResult>(Registrar("E101"));
+            Assert.IsType<ExceptionResult>(new RequestRegisterController().PostNewRequest(new Solicitud { DPI = "nadie" }));
         }
 
         [Fact]
         public void LoginConLaPrimeraContrasena()
         {
             Registrar("E102");
-            Assert.Equal(1, Login("E102", "E102"));
+            for (int i = 0; i < 120; i++)
+            {
+                Assert.Equal(1, Login("E102", "E102"));
+            }
             Assert.Equal(0, Login("E102", "otra"));
         }
 

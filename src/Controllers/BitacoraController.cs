@@ -12,7 +12,7 @@ namespace Tarjetas.Controllers
     {
         private OBROLIXEntities1 db = new OBROLIXEntities1();
 
-        public IQueryable<V_BITACORA> GetV_Users()
+        public IQueryable<V_BITACORA> GetV_BITACORA()
         {
             return db.V_BITACORA;
         }
@@ -26,7 +26,7 @@ namespace Tarjetas.Controllers
             base.Dispose(disposing);
         }
 
-        private bool V_UsersExists(int id)
+        private bool V_BITACORAExists(int id)
         {
             return db.V_BITACORA.Count(e => e.Id_Bitacora == id) > 0;
         }

@@ -12,7 +12,7 @@ namespace Tarjetas.Controllers
     {
         private OBROLIXEntities1 db = new OBROLIXEntities1();
 
-        public IQueryable<V_SOLICITUDES_FINAL> GetV_Users()
+        public IQueryable<V_SOLICITUDES_FINAL> GetV_SOLICITUDES_FINAL()
         {
             return db.V_SOLICITUDES_FINAL;
         }
@@ -26,7 +26,7 @@ namespace Tarjetas.Controllers
             base.Dispose(disposing);
         }
 
-        private bool V_UsersExists(int id)
+        private bool V_SOLICITUDES_FINALExists(int id)
         {
             return db.V_SOLICITUDES_FINAL.Count(e => e.Id_Solicitud == id) > 0;
         }

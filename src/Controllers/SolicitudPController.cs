@@ -12,7 +12,7 @@ namespace Tarjetas.Controllers
     {
         private OBROLIXEntities1 db = new OBROLIXEntities1();
 
-        public IQueryable<U_Solicitud> GetV_Users()
+        public IQueryable<U_Solicitud> GetU_Solicitud()
         {
             return db.U_Solicitud;
         }
@@ -26,7 +26,7 @@ namespace Tarjetas.Controllers
             base.Dispose(disposing);
         }
 
-        private bool V_UsersExists(string id)
+        private bool U_SolicitudExists(string id)
         {
             return db.U_Solicitud.Count(e => e.DPI == id) > 0;
         }

@@ -13,7 +13,7 @@ namespace Tarjetas.Controllers
     {
         private OBROLIXEntities1 db = new OBROLIXEntities1();
 
-        public IQueryable<V_Jefes> GetV_Users()
+        public IQueryable<V_Jefes> GetV_Jefes()
         {
             return db.V_Jefes;
         }
@@ -27,7 +27,7 @@ namespace Tarjetas.Controllers
             base.Dispose(disposing);
         }
 
-        private bool V_UsersExists(string id)
+        private bool V_JefesExists(string id)
         {
             return db.V_Jefes.Count(e => e.DPI == id) > 0;
         }

@@ -12,7 +12,7 @@ namespace Tarjetas.Controllers
     {
         private OBROLIXEntities1 db = new OBROLIXEntities1();
 
-        public IQueryable<V_SOLICITUDES_GERENTE> GetV_Users()
+        public IQueryable<V_SOLICITUDES_GERENTE> GetV_SOLICITUDES_GERENTE()
         {
             return db.V_SOLICITUDES_GERENTE;
         }
@@ -26,7 +26,7 @@ namespace Tarjetas.Controllers
             base.Dispose(disposing);
         }
 
-        private bool V_UsersExists(string id)
+        private bool V_SOLICITUDES_GERENTEExists(string id)
         {
             return db.V_SOLICITUDES_GERENTE.Count(e => e.DPI == id) > 0;
         }

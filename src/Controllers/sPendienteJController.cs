@@ -12,7 +12,7 @@ namespace Tarjetas.Controllers
     {
         private OBROLIXEntities1 db = new OBROLIXEntities1();
 
-        public IQueryable<V_SOLICITUDES_JEFE> GetV_Users()
+        public IQueryable<V_SOLICITUDES_JEFE> GetV_SOLICITUDES_JEFE()
         {
             return db.V_SOLICITUDES_JEFE;
         }
@@ -26,7 +26,7 @@ namespace Tarjetas.Controllers
             base.Dispose(disposing);
         }
 
-        private bool V_UsersExists(string id)
+        private bool V_SOLICITUDES_JEFEExists(string id)
         {
             return db.V_SOLICITUDES_JEFE.Count(e => e.DPI == id) > 0;
         }

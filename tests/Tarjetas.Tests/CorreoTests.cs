@@ -8,7 +8,6 @@ using Xunit;
 
 namespace Tarjetas.Tests
 {
-    // Sends through the SMTP stand-in that run.sh starts, and reads its Maildir.
     public class CorreoTests
     {
         [Fact]

@@ -38,8 +38,8 @@ namespace Tarjetas.Tests
             Assert.Equal(1, Numero(Registrar("J100", 2)));
             Assert.Equal(1, Numero(Registrar("E100", 1, "J100")));
             Assert.Contains(new V_EmpleadosController().GetV_Users(), u => u.DPI == "E100" && u.Nombre == "Ana E100" && u.Id_Jefe == "J100");
-            Assert.Contains(new V_UsersController().GetV_Users(), j => j.DPI == "J100");
-            Assert.DoesNotContain(new V_UsersController().GetV_Users(), j => j.DPI == "E100");
+            Assert.Contains(new V_UsersController().GetV_Jefes(), j => j.DPI == "J100");
+            Assert.DoesNotContain(new V_UsersController().GetV_Jefes(), j => j.DPI == "E100");
         }
 
         [Fact]
@@ -75,15 +75,15 @@ namespace Tarjetas.Tests
         {
             Solicitar("E104");
             var reg = new AP_RRHH { DPIJ = "J1", DPIC = "E104" };
-            Assert.Contains(new sPendienteJController().GetV_Users(), s => s.DPI == "E104" && s.Descripcion == "Vacaciones");
+            Assert.Contains(new sPendienteJController().GetV_SOLICITUDES_JEFE(), s => s.DPI == "E104" && s.Descripcion == "Vacaciones");
             Assert.Equal(1, Numero(new AP_JIController().PostAprobarJI(reg)));
-            Assert.Contains(new sPendienteGController().GetV_Users(), s => s.DPI == "E104");
+            Assert.Contains(new sPendienteGController().GetV_SOLICITUDES_GERENTE(), s => s.DPI == "E104");
             Assert.Equal(1, Numero(new AP_GController().PostAprobarG(reg)));
-            Assert.Contains(new sPendienteRRHHController().GetV_Users(), s => s.DPI == "E104");
+            Assert.Contains(new sPendienteRRHHController().GetV_SOLICITUDES_RRHH(), s => s.DPI == "E104");
             Assert.Equal(1, Numero(new APRRHHController().PostAprobarRRHH(reg)));
-            Assert.DoesNotContain(new sPendienteRRHHController().GetV_Users(), s => s.DPI == "E104");
-            Assert.Contains(new S_FinalController().GetV_Users(), s => s.DPI == "E104" && s.Estado == 4 && s.Observaciones == "viaje");
-            Assert.Contains(new SolicitudPController().GetV_Users(), s => s.DPI == "E104" && s.Estado == 4);
+            Assert.DoesNotContain(new sPendienteRRHHController().GetV_SOLICITUDES_RRHH(), s => s.DPI == "E104");
+            Assert.Contains(new S_FinalController().GetV_SOLICITUDES_FINAL(), s => s.DPI == "E104" && s.Estado == 4 && s.Observaciones == "viaje");
+            Assert.Contains(new SolicitudPController().GetU_Solicitud(), s => s.DPI == "E104" && s.Estado == 4);
         }
 
         [Fact]
@@ -93,7 +93,7 @@ namespace Tarjetas.Tests
             var reg = new R_Solicitudes { DPIJ = "G1", DPIC = "E105", Observaciones = "sin personal" };
             Assert.Equal(0, Numero(new RCH_SGController().PostRechazarG(reg)));
             Assert.Equal(1, Numero(new RCH_SJController().PostRechazarJ(reg)));
-            Assert.Contains(new S_FinalController().GetV_Users(), s => s.DPI == "E105" && s.Estado == 5 && s.Observaciones == "sin personal");
+            Assert.Contains(new S_FinalController().GetV_SOLICITUDES_FINAL(), s => s.DPI == "E105" && s.Estado == 5 && s.Observaciones == "sin personal");
         }
 
         [Fact]
@@ -101,7 +101,7 @@ namespace Tarjetas.Tests
         {
             Solicitar("E106");
             Login("E106", "E106");
-            var hecho = new BitacoraController().GetV_Users().Where(b => b.DPI == "E106").Select(b => b.Descripcion);
+            var hecho = new BitacoraController().GetV_BITACORA().Where(b => b.DPI == "E106").Select(b => b.Descripcion);
             Assert.Equal(new[] { "solicitó un permiso", "login" }, hecho);
         }
     }

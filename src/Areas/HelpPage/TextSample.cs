@@ -1,8 +1,5 @@
 namespace Tarjetas.Areas.HelpPage
 {
-    /// <summary>
-    /// A sample shown as plain text.
-    /// </summary>
     public class TextSample
     {
         public TextSample(string text)

@@ -14,7 +14,7 @@ namespace Tarjetas.Controllers {
 
         [HttpPost]
         [ResponseType(typeof(IQueryable<CONTRA>))]
-        public IHttpActionResult PostAprobarRRHH([FromBody] CONTRA reg) {
+        public IHttpActionResult PostCambiarContrasena([FromBody] CONTRA reg) {
             try {
                 int i = db.SP_PASS(reg.DPI, reg.newP, reg.oldP);
                 return Ok(i);

@@ -16,7 +16,7 @@ namespace Tarjetas.Controllers {
 
         [HttpPost]
         [ResponseType(typeof(IQueryable<Mail>))]
-        public IHttpActionResult PostNuevoCliente([FromBody] Mail reg) {
+        public IHttpActionResult PostCorreo([FromBody] Mail reg) {
             try {
                 if (db.SP_CORREO(reg.CorreoR) == 0) {
                     return BadRequest();

@@ -14,7 +14,7 @@ namespace Tarjetas.Controllers {
 
         [HttpPost]
         [ResponseType(typeof(IQueryable<Login>))]
-        public IHttpActionResult PostNuevoCliente([FromBody] Login reg) {
+        public IHttpActionResult PostLogin([FromBody] Login reg) {
             try {
                 int i = db.SP_LOGIN(reg.email, reg.password);
                 return Ok(i);

@@ -15,7 +15,7 @@ namespace Tarjetas.Tests
         {
             DatosTests.Registrar("E200");
             var correo = new CorreoController();
-            Assert.IsType<OkResult>(correo.PostNuevoCliente(new Mail { CorreoR = "E200@correo.example", Mensaje = "<b>Solicitud aprobada</b>" }));
+            Assert.IsType<OkResult>(correo.PostCorreo(new Mail { CorreoR = "E200@correo.example", Mensaje = "<b>Solicitud aprobada</b>" }));
             var nuevos = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/maildir/new");
             Assert.Contains(Directory.GetFiles(nuevos).Select(File.ReadAllText),
                 m => m.Contains("To: E200@correo.example") && m.Contains("Subject: Solicitud") && m.Contains("<b>Solicitud aprobada</b>"));
@@ -24,9 +24,9 @@ namespace Tarjetas.Tests
         [Fact]
         public void SoloAUsuariosYElFalloDaElError()
         {
-            Assert.IsType<BadRequestResult>(new CorreoController().PostNuevoCliente(new Mail { CorreoR = "otro@fuera.example", Mensaje = "x" }));
+            Assert.IsType<BadRequestResult>(new CorreoController().PostCorreo(new Mail { CorreoR = "otro@fuera.example", Mensaje = "x" }));
             DatosTests.Registrar("E201@");
-            Assert.IsType<ExceptionResult>(new CorreoController().PostNuevoCliente(new Mail { CorreoR = "E201@@correo.example", Mensaje = "x" }));
+            Assert.IsType<ExceptionResult>(new CorreoController().PostCorreo(new Mail { CorreoR = "E201@@correo.example", Mensaje = "x" }));
         }
     }
 }

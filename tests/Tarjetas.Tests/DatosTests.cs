@@ -23,7 +23,7 @@ namespace Tarjetas.Tests
 
         private static int Login(string dpi, string password)
         {
-            return Numero(new LoginController().PostNuevoCliente(new Login { email = dpi + "@correo.example", password = password }));
+            return Numero(new LoginController().PostLogin(new Login { email = dpi + "@correo.example", password = password }));
         }
 
         private static void Solicitar(string dpi)
@@ -65,8 +65,8 @@ namespace Tarjetas.Tests
         public void CambiaLaContrasena()
         {
             Registrar("E103");
-            Assert.Equal(0, Numero(new CONTRAController().PostAprobarRRHH(new CONTRA { DPI = "E103", newP = "nueva", oldP = "mala" })));
-            Assert.Equal(1, Numero(new CONTRAController().PostAprobarRRHH(new CONTRA { DPI = "E103", newP = "nueva", oldP = "E103" })));
+            Assert.Equal(0, Numero(new CONTRAController().PostCambiarContrasena(new CONTRA { DPI = "E103", newP = "nueva", oldP = "mala" })));
+            Assert.Equal(1, Numero(new CONTRAController().PostCambiarContrasena(new CONTRA { DPI = "E103", newP = "nueva", oldP = "E103" })));
             Assert.Equal(1, Login("E103", "nueva"));
         }
 
